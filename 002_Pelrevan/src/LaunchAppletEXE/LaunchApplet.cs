@@ -2,7 +2,6 @@
 
 using System;
 using System.Windows.Forms;
-using Pelrevan.CONEXCC.CommandInterface;
 using Pelrevan.Communication.VCP;
 using Config = CONEXCC.StandAlone.Properties;
 

@@ -5,7 +5,6 @@ using System.Reflection;
 using Pelrevan.CONEXCC.AppletFormInterface;
 using Diagnostics.Logging.Applet;
 using XmlViewer;
-using Pelrevan.CONEXCC.CommandInterfaceLib;
 
 namespace Pelrevan.CONEXCC.AppletToolBox
 {

@@ -1,4 +1,3 @@
-using Pelrevan.CONEXCC.CommandInterfaceLib;
 using System.Threading;
 
 namespace Pelrevan.CONEXCC.AppletToolBox
