@@ -1,3 +1,4 @@
+using System;
 using System.Windows.Forms;
 
 namespace XmlViewer
@@ -39,10 +40,14 @@ namespace XmlViewer
             }
         }
 
+        /// <summary>
+        /// The number of text lines the pane holds; setting it shrinks a taller pane to that many
+        /// lines and leaves a smaller one as it is.
+        /// </summary>
         public int DescriptionAreaLineCount
         {
             get { return DescriptionAreaHeight / Font.Height; }
-            set { DescriptionAreaHeight = value * Font.Height; }
+            set { DescriptionAreaHeight = Math.Min(DescriptionAreaHeight, value * Font.Height); }
         }
     }
 }

@@ -108,6 +108,7 @@ namespace Pelrevan.CONEXCC
             this.textBoxCommand.Margin = new System.Windows.Forms.Padding(5);
             this.textBoxCommand.Size = new System.Drawing.Size(447, 22);
             this.textBoxCommand.TextChanged += new System.EventHandler(this.textBoxCommand_TextChanged);
+            this.textBoxCommand.KeyPress += new System.Windows.Forms.KeyPressEventHandler(this.tabControl_KeyPress);
             // 
             // buttonSendFileCmdsX
             // 

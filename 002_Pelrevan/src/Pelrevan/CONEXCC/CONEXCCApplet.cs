@@ -360,7 +360,7 @@ namespace Pelrevan.CONEXCC
 
                 // Update tab visibility
                 UpdateTabVisible(m_mainX.Device != null, m_mainY.Device != null,
-                    !((m_mainX.Device != null && m_ConexDeviceX.IsTrackingVersion) || (m_mainY.Device != null && m_ConexDeviceY.IsTrackingVersion)));
+                    ((m_mainX.Device != null && m_ConexDeviceX.IsTrackingVersion) || (m_mainY.Device != null && m_ConexDeviceY.IsTrackingVersion)));
             }
             catch(Exception e)
             {
@@ -551,7 +551,7 @@ namespace Pelrevan.CONEXCC
                 m_isLoaded = true;
                 // Update tab visibility
                 UpdateTabVisible(m_mainX.Device != null, m_mainY.Device != null,
-                    !((m_mainX.Device != null && m_ConexDeviceX.IsTrackingVersion) || (m_mainY.Device != null && m_ConexDeviceY.IsTrackingVersion)));
+                    ((m_mainX.Device != null && m_ConexDeviceX.IsTrackingVersion) || (m_mainY.Device != null && m_ConexDeviceY.IsTrackingVersion)));
             }
             catch(Exception exp)
             {
@@ -692,6 +692,7 @@ namespace Pelrevan.CONEXCC
                     // Only directory and IO errors are caught here. Other exceptions reach the
                     // caller, either the constructor or ConfigureApplet.
                     m_memorizedPositionManager.MaxMemorizePosition = m_configManager.Config.MemorizedPositionRollingBuffer.BufferDepth;
+                    m_memorizedPositionManager.ConfigurationString = m_configManager.Config.MemorizedPositionRollingBuffer.Positions;
                 }
             }
             catch(DirectoryNotFoundException e)
@@ -719,6 +720,7 @@ namespace Pelrevan.CONEXCC
                 {
                     // Save Xml Grid modif
                     m_xmlGridsetup.BtnSave_Click();
+                    m_configManager.loadConfiguration(m_configurationXMLFullPath);
                     InsertTextInStatusListBox(Resources.Config_Save);
 
                     labelStatusBar.Text = Resources.Config_Save;
@@ -906,6 +908,7 @@ namespace Pelrevan.CONEXCC
                 {
                     int sucessResp = dev.WriteCommand(textBoxCommand.Text, ref response);
                     DisplayResponse(dev.ShortName, textBoxCommand.Text, response, sucessResp);
+                    InsertTextInCommandHistoryListBox(dev.ShortName + ":" + textBoxCommand.Text);
                 }
                 // The command box is cleared even when the device is stopped and nothing was sent.
                 textBoxCommand.Text = string.Empty;

@@ -192,6 +192,16 @@ namespace Pelrevan.CONEXCC.AppletToolBox
             }
         }
 
+        /// <summary>
+        /// A right click on the pad is a pad action, so the form's context menu is not opened.
+        /// </summary>
+        protected override void WndProc(ref Message m)
+        {
+            const int WM_CONTEXTMENU = 0x007B;
+            if (m.Msg != WM_CONTEXTMENU)
+                base.WndProc(ref m);
+        }
+
         private void Report(string message)
         {
             if (FormInterface != null)
