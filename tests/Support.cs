@@ -1,4 +1,6 @@
 using System;
+using System.Collections.Concurrent;
+using System.Runtime.ExceptionServices;
 using System.Diagnostics;
 using System.IO;
 using System.Linq;
@@ -18,6 +20,32 @@ namespace Pelrevan.Tests
     /// </summary>
     static class Ui
     {
+        static readonly BlockingCollection<Action> s_work = new BlockingCollection<Action>();
+
+        /// <summary>
+        /// Every test runs on this one thread, so that all the forms share one thread as in the
+        /// program.
+        /// </summary>
+        static Ui()
+        {
+            Thread thread = new Thread(() => { foreach (Action action in s_work.GetConsumingEnumerable()) action(); });
+            thread.IsBackground = true;
+            thread.SetApartmentState(ApartmentState.STA);
+            thread.Start();
+        }
+
+        public static void Run(Action body)
+        {
+            Exception error = null;
+            using (ManualResetEventSlim done = new ManualResetEventSlim())
+            {
+                s_work.Add(() => { try { body(); } catch (Exception e) { error = e; } finally { done.Set(); } });
+                done.Wait();
+            }
+            if (error != null)
+                ExceptionDispatchInfo.Capture(error).Throw();
+        }
+
         const BindingFlags Members = BindingFlags.Instance | BindingFlags.Public | BindingFlags.NonPublic;
 
         /// <summary>The folder above the program's Bin folder, which holds Config.</summary>
@@ -97,6 +125,11 @@ namespace Pelrevan.Tests
             return applet;
         }
 
+        public static void Select(CONEXCCApplet applet, string page)
+        {
+            Get<TabControl>(applet, "tabControl").SelectedTab = Get<TabPage>(applet, page);
+        }
+
         public static DeviceInterface Device(CONEXCCApplet applet, int axis)
         {
             return Get<DeviceInterface>(applet, axis == 0 ? "m_ConexDeviceX" : "m_ConexDeviceY");
@@ -127,10 +160,15 @@ namespace Pelrevan.Tests
             CONEXCCApplet applet = form as CONEXCCApplet;
             if (applet != null)
             {
-                Device(applet, 0).StopApplet();
-                Device(applet, 1).StopApplet();
+                // A polling thread that was just started does not count as polling yet: stop it
+                // first, or it would find the instrument closed and post from its own thread.
+                foreach (DeviceInterface device in new[] { Device(applet, 0), Device(applet, 1) })
+                {
+                    device.StopPolling();
+                    device.StopApplet();
+                }
             }
-            form.Hide();
+            form.Dispose();
         }
     }
 }

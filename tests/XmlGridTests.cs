@@ -55,94 +55,109 @@ namespace Pelrevan.Tests
         [Fact]
         public void ShowsTheDocumentExpandedWithItsPathInTheStatusBar()
         {
-            string path = WriteFiles();
-            XmlGrid grid = new XmlGrid(path);
-            using (Form form = new Form())
+            Ui.Run(() =>
             {
-                form.Controls.Add(grid);
-                form.Show();
-                PropertyGrid propertyGrid = grid.Controls.OfType<PropertyGrid>().Single();
-                Assert.Equal(grid.XmlGridDocument.RootNode, propertyGrid.SelectedObject);
-                GridItem motion = propertyGrid.SelectedGridItem.Parent.GridItems["Motion"];
-                Assert.True(motion.Expanded);
-                Assert.Equal("5", motion.GridItems["Speed"].Value);
-                Assert.Equal("(MotionType)", motion.PropertyDescriptor.Converter.ConvertToString(motion.Value));
-                Assert.Equal(path, grid.StatusBar.Items[0].Text);
-            }
+                string path = WriteFiles();
+                XmlGrid grid = new XmlGrid(path);
+                using (Form form = new Form())
+                {
+                    form.Controls.Add(grid);
+                    form.Show();
+                    PropertyGrid propertyGrid = grid.Controls.OfType<PropertyGrid>().Single();
+                    Assert.Equal(grid.XmlGridDocument.RootNode, propertyGrid.SelectedObject);
+                    GridItem motion = propertyGrid.SelectedGridItem.Parent.GridItems["Motion"];
+                    Assert.True(motion.Expanded);
+                    Assert.Equal("5", motion.GridItems["Speed"].Value);
+                    Assert.Equal("(MotionType)", motion.PropertyDescriptor.Converter.ConvertToString(motion.Value));
+                    Assert.Equal(path, grid.StatusBar.Items[0].Text);
+                }
+            });
         }
 
         [Fact]
         public void EditsAreValidatedAgainstTheSchemaAndSaved()
         {
-            string path = WriteFiles();
-            XmlGrid grid = new XmlGrid(path);
-            XmlGridNode root = grid.XmlGridDocument.RootNode;
-            Property(root, "Motion/Speed").SetValue(root, "7");
-            PropertyDescriptor enabled = Property(root, "Enabled");
-            Assert.Equal(typeof(bool), enabled.PropertyType);
-            enabled.SetValue(root, true);
-            grid.BtnSave_Click();
+            Ui.Run(() =>
+            {
+                string path = WriteFiles();
+                XmlGrid grid = new XmlGrid(path);
+                XmlGridNode root = grid.XmlGridDocument.RootNode;
+                Property(root, "Motion/Speed").SetValue(root, "7");
+                PropertyDescriptor enabled = Property(root, "Enabled");
+                Assert.Equal(typeof(bool), enabled.PropertyType);
+                enabled.SetValue(root, true);
+                grid.BtnSave_Click();
 
-            XmlDocument saved = new XmlDocument();
-            saved.Load(path);
-            Assert.Equal("7", saved.SelectSingleNode("/Settings/Motion/Speed").InnerText);
-            Assert.Equal("true", saved.SelectSingleNode("/Settings/Enabled").InnerText);
+                XmlDocument saved = new XmlDocument();
+                saved.Load(path);
+                Assert.Equal("7", saved.SelectSingleNode("/Settings/Motion/Speed").InnerText);
+                Assert.Equal("true", saved.SelectSingleNode("/Settings/Enabled").InnerText);
+            });
         }
 
         [Fact]
         public void TheSchemaGivesChoicesReadOnlyRowsAndDescriptions()
         {
-            XmlGridNode root = new XmlGridDocument(WriteFiles()).RootNode;
-            PropertyDescriptor mode = Property(root, "Motion/Mode");
-            Assert.True(mode.Converter.GetStandardValuesExclusive());
-            Assert.Equal(new[] { "Slow", "Fast" }, mode.Converter.GetStandardValues().Cast<string>());
-            Assert.True(Property(root, "Model").IsReadOnly);
-            Assert.False(Property(root, "Motion/Speed").IsReadOnly);
+            Ui.Run(() =>
+            {
+                XmlGridNode root = new XmlGridDocument(WriteFiles()).RootNode;
+                PropertyDescriptor mode = Property(root, "Motion/Mode");
+                Assert.True(mode.Converter.GetStandardValuesExclusive());
+                Assert.Equal(new[] { "Slow", "Fast" }, mode.Converter.GetStandardValues().Cast<string>());
+                Assert.True(Property(root, "Model").IsReadOnly);
+                Assert.False(Property(root, "Motion/Speed").IsReadOnly);
 
-            string speed = Property(root, "Motion/Speed").Description;
-            Assert.StartsWith("Speed", speed);
-            Assert.Contains("Speed in mm/s.", speed);
-            Assert.Contains("(MotionType)", TypeDescriptor.GetProperties(root)["Motion"].Description);
+                string speed = Property(root, "Motion/Speed").Description;
+                Assert.StartsWith("Speed", speed);
+                Assert.Contains("Speed in mm/s.", speed);
+                Assert.Contains("(MotionType)", TypeDescriptor.GetProperties(root)["Motion"].Description);
+            });
         }
 
         [Fact]
         public void TheSchemaIsFoundBesideTheFileAndMustAcceptIt()
         {
-            string path = WriteFiles();
-            File.WriteAllText(path, File.ReadAllText(path).Replace("<Speed>5", "<Speed>50"));
-            Assert.Throws<System.Xml.Schema.XmlSchemaValidationException>(() => new XmlGridDocument(path));
-            Assert.Throws<FileNotFoundException>(() => new XmlGridDocument(WriteFiles("missing.xsd")));
+            Ui.Run(() =>
+            {
+                string path = WriteFiles();
+                File.WriteAllText(path, File.ReadAllText(path).Replace("<Speed>5", "<Speed>50"));
+                Assert.Throws<System.Xml.Schema.XmlSchemaValidationException>(() => new XmlGridDocument(path));
+                Assert.Throws<FileNotFoundException>(() => new XmlGridDocument(WriteFiles("missing.xsd")));
+            });
         }
 
         [Fact]
         public void PublicCallsLoadClearSelectAndResize()
         {
-            string first = WriteFiles();
-            string second = WriteFiles();
-            XmlGrid grid = new XmlGrid(first);
-            using (Form form = new Form())
+            Ui.Run(() =>
             {
-                form.Controls.Add(grid);
-                form.Show();
-                PropertyGrid propertyGrid = grid.Controls.OfType<PropertyGrid>().Single();
-                grid.LoadFromFile(second);
-                Assert.Equal(second, grid.XmlGridDocument.FileName);
-                Assert.Equal(second, grid.StatusBar.Items[0].Text);
+                string first = WriteFiles();
+                string second = WriteFiles();
+                XmlGrid grid = new XmlGrid(first);
+                using (Form form = new Form())
+                {
+                    form.Controls.Add(grid);
+                    form.Show();
+                    PropertyGrid propertyGrid = grid.Controls.OfType<PropertyGrid>().Single();
+                    grid.LoadFromFile(second);
+                    Assert.Equal(second, grid.XmlGridDocument.FileName);
+                    Assert.Equal(second, grid.StatusBar.Items[0].Text);
 
-                grid.XmlGridDocument = new XmlGridDocument(first);
-                GridItem[] top = propertyGrid.SelectedGridItem.Parent.GridItems.Cast<GridItem>().ToArray();
-                propertyGrid.SelectedGridItem = top.First(i => i.Label == "Enabled");
-                int motion = System.Array.FindIndex(top, i => i.Label == "Motion");
-                grid.DefaultSelectedChildItem(motion, 1);
-                Assert.Equal(top[motion].GridItems[1].Label, propertyGrid.SelectedGridItem.Label);
+                    grid.XmlGridDocument = new XmlGridDocument(first);
+                    GridItem[] top = propertyGrid.SelectedGridItem.Parent.GridItems.Cast<GridItem>().ToArray();
+                    propertyGrid.SelectedGridItem = top.First(i => i.Label == "Enabled");
+                    int motion = System.Array.FindIndex(top, i => i.Label == "Motion");
+                    grid.DefaultSelectedChildItem(motion, 1);
+                    Assert.Equal(top[motion].GridItems[1].Label, propertyGrid.SelectedGridItem.Label);
 
-                grid.ResizeDescriptionArea(80);
-                Assert.Equal(80, ((CustomPropertyGrid)propertyGrid).DescriptionAreaHeight);
+                    grid.ResizeDescriptionArea(80);
+                    Assert.Equal(80, ((CustomPropertyGrid)propertyGrid).DescriptionAreaHeight);
 
-                grid.Clear();
-                Assert.Null(grid.XmlGridDocument);
-                Assert.Null(propertyGrid.SelectedObject);
-            }
+                    grid.Clear();
+                    Assert.Null(grid.XmlGridDocument);
+                    Assert.Null(propertyGrid.SelectedObject);
+                }
+            });
         }
     }
 }
