@@ -154,17 +154,27 @@ namespace Pelrevan.Tests
             WaitUntil(() => Device(applet, axis).CurrentPosition == position && !Device(applet, axis).IsMoving());
         }
 
+        /// <summary>
+        /// Stops polling and waits for the polling thread to end: an aborted thread may still run
+        /// a moment, and one that was just started does not count as polling yet.
+        /// </summary>
+        public static void StopPolling(DeviceInterface device)
+        {
+            device.StopPolling();
+            Thread thread = Get<Thread>(device, "m_threadPolling");
+            if (thread != null)
+                thread.Join(5000);
+        }
+
         /// <summary>Stops the devices and hides the applet: closing it would end the process.</summary>
         public static void Shut(Form form)
         {
             CONEXCCApplet applet = form as CONEXCCApplet;
             if (applet != null)
             {
-                // A polling thread that was just started does not count as polling yet: stop it
-                // first, or it would find the instrument closed and post from its own thread.
                 foreach (DeviceInterface device in new[] { Device(applet, 0), Device(applet, 1) })
                 {
-                    device.StopPolling();
+                    StopPolling(device);
                     device.StopApplet();
                 }
             }

@@ -124,6 +124,7 @@ namespace Pelrevan.CONEXCC
         private string m_controllerVersion = string.Empty;
         private int m_controllerAddress = 1;
         private double m_referencePosition;
+        private bool m_disconnecting;	// True while Disconnect reads the last state and position
 
         #region event & delegate implementation
         /// <summary>
@@ -1323,11 +1324,10 @@ namespace Pelrevan.CONEXCC
         {
             // Any nonzero code closes the connection, but only once. While m_NoCommunication is
             // already true, Disconnect is not called again.
-            if ((queryResult != 0) && (!m_NoCommunication))
+            if ((queryResult != 0) && (!m_NoCommunication) && (!m_disconnecting))
             {
                 // Disconnect itself queries state and position, and those queries call back into
-                // this method. Their failures cannot recurse, because m_NoCommunication is only
-                // set after the queries.
+                // this method. m_disconnecting keeps their failures from calling it again.
                 Disconnect();
             }
             return (queryResult == 0);
@@ -1439,8 +1439,10 @@ namespace Pelrevan.CONEXCC
             // shows the final values.
             if ((m_ConexInterface != null) && (!m_NoCommunication))
             {
+                m_disconnecting = true;
                 UpdateControllerState();
                 UpdateCurrentPosition();
+                m_disconnecting = false;
                 // Close port
                 m_ConexInterface.CloseInstrument();
             }
