@@ -166,7 +166,7 @@ namespace Pelrevan.Tests
                 thread.Join(5000);
         }
 
-        /// <summary>Stops the devices and hides the applet: closing it would end the process.</summary>
+        /// <summary>Stops the devices and disposes the form without closing it: closing would end the process.</summary>
         public static void Shut(Form form)
         {
             CONEXCCApplet applet = form as CONEXCCApplet;
