@@ -44,16 +44,6 @@ namespace Pelrevan.CONEXCC.AppletToolBox
             remove { m_memorizeCurrentPosition -= value; }
         }
 
-        public bool IsTracking
-        {
-            get { return m_tracking; }
-        }
-
-        public double Sensibility
-        {
-            get { return m_sensibility; }
-        }
-
         /// <summary>
         /// The device of an axis (0 = X, 1 = Y); null: that axis does nothing.
         /// </summary>

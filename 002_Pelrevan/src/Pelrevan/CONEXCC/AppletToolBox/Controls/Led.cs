@@ -58,7 +58,7 @@ namespace Pelrevan.CONEXCC.AppletToolBox
         /// <summary>
         /// Restarts the blink timer from the properties, on the control's own thread.
         /// </summary>
-        protected void Apply()
+        private void Apply()
         {
             if (IsHandleCreated && InvokeRequired)
             {

@@ -54,11 +54,6 @@ namespace Pelrevan.CONEXCC.AppletToolBox
         {
             return Min.GetHashCode() ^ Max.GetHashCode();
         }
-
-        public override string ToString()
-        {
-            return string.Format("{0}; {1}", Min, Max);
-        }
     }
 
     /// <summary>
