@@ -9,7 +9,7 @@
 //   14 configuration (PW1), 1E homing (OR), 28 moving (PA/PR),
 //   32 ready from homing, 33 ready from moving, 34 ready from disable, 35 ready from tracking,
 //   38 ready T from disable, 3C disable from ready, 3D disable from moving, 3E disable from tracking,
-//   46 tracking (TK1).
+//   3F disable from ready T (MM0 from 36 to 38; MM1 goes back to 38), 46 tracking (TK1).
 // Command errors (read and cleared by TE, "@" when none):
 //   A unknown command, C parameter out of range, G target out of the SL..SR limits,
 //   H command not allowed in the current state.
@@ -343,9 +343,9 @@ namespace CommandInterfaceConexCC
                 Update();
                 int next = -1;
                 if (name == "MM" && value == 0)
-                    next = m_state >= 0x32 && m_state <= 0x35 ? 0x3C : m_state == 0x28 ? 0x3D : m_state == 0x46 ? 0x3E : -1;
+                    next = m_state >= 0x32 && m_state <= 0x35 ? 0x3C : m_state == 0x28 ? 0x3D : m_state == 0x46 ? 0x3E : m_state >= 0x36 && m_state <= 0x38 ? 0x3F : -1;
                 else if (name == "MM" && value == 1)
-                    next = m_state == 0x3C || m_state == 0x3D ? 0x34 : m_state == 0x3E ? 0x38 : -1;
+                    next = m_state == 0x3C || m_state == 0x3D ? 0x34 : m_state == 0x3E || m_state == 0x3F ? 0x38 : -1;
                 else if (name == "PW" && value == 1)
                     next = m_state >= 0x0A && m_state <= 0x10 ? 0x14 : -1;
                 else if (name == "PW" && value == 0)

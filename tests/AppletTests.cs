@@ -179,7 +179,7 @@ namespace Pelrevan.Tests
         }
 
         [Fact]
-        public void TheTrackingPadMovesBothAxesWithTheMouse()
+        public void TheTrackingPadMovesTheSelectedAxesWithTheMouse()
         {
             Ui.Run(() =>
             {
@@ -194,17 +194,31 @@ namespace Pelrevan.Tests
                 Ui.WaitUntil(() => initY.Text == "Disable");
 
                 TrackingControl pad = Ui.Get<TrackingControl>(applet, "m_trackingControl");
-                Ui.Call(pad, "OnMouseClick", new MouseEventArgs(MouseButtons.Left, 1, 100, 100, 0));
-                Ui.WaitUntil(() => Ui.Device(applet, 0).IsTracking() && Ui.Device(applet, 1).IsTracking());
-                Ui.Call(pad, "OnMouseMove", new MouseEventArgs(MouseButtons.None, 0, 200, 50, 0));
-                Ui.WaitUntil(() => Ui.Device(applet, 0).CurrentPosition == 1 && Ui.Device(applet, 1).CurrentPosition == 0.5);
-                Ui.Call(pad, "OnMouseMove", new MouseEventArgs(MouseButtons.None, 0, 100, 5000, 0));
-                Ui.WaitUntil(() => Ui.Device(applet, 1).CurrentPosition == -5);
+                ListBox status = Ui.Get<ListBox>(applet, "listBoxStatus");
+                Func<string> last = () => status.Items.Cast<string>().Last();
+                // With the shipped settings the first click of a double-click runs nothing of its own.
+                foreach (MouseButtons button in new[] { MouseButtons.Middle, MouseButtons.Left })
+                {
+                    Ui.Call(pad, "OnMouseClick", new MouseEventArgs(button, 1, 100, 100, 0));
+                    Ui.Call(pad, "OnMouseDoubleClick", new MouseEventArgs(button, 2, 100, 100, 0));
+                }
+                Assert.EndsWith("Tracking sensibility " + 0.5, status.Items[status.Items.Count - 2].ToString());
+                Assert.EndsWith("Tracking of X off", last());
+                Ui.Call(pad, "OnMouseClick", new MouseEventArgs(MouseButtons.Middle, 1, 100, 100, 0));
+                Ui.WaitUntil(() => last().EndsWith("Tracking sensibility 1"));
 
                 Ui.Call(pad, "OnMouseClick", new MouseEventArgs(MouseButtons.Left, 1, 100, 100, 0));
-                Ui.WaitUntil(() => Ui.Device(applet, 0).IsReady() && Ui.Device(applet, 1).IsReady());
+                Ui.WaitUntil(() => Ui.Device(applet, 1).IsTracking());
+                Ui.Call(pad, "OnMouseMove", new MouseEventArgs(MouseButtons.None, 0, 200, 50, 0));
+                Ui.WaitUntil(() => Ui.Device(applet, 1).CurrentPosition == 0.5);
+                Ui.Call(pad, "OnMouseMove", new MouseEventArgs(MouseButtons.None, 0, 100, 5000, 0));
+                Ui.WaitUntil(() => Ui.Device(applet, 1).CurrentPosition == -5);
+                Assert.False(Ui.Device(applet, 0).IsTracking());
+
+                Ui.Call(pad, "OnMouseClick", new MouseEventArgs(MouseButtons.Left, 1, 100, 100, 0));
+                Ui.WaitUntil(() => Ui.Device(applet, 1).IsReady());
                 Ui.Call(pad, "OnMouseClick", new MouseEventArgs(MouseButtons.Right, 1, 100, 100, 0));
-                Assert.EndsWith("P1 (0; -5) position saved", Ui.Get<ListBox>(applet, "listBoxStatus").Items.Cast<string>().Last());
+                Ui.WaitUntil(() => last().EndsWith("P1 (0; -5) position saved"));
                 Ui.Shut(applet);
             });
         }
@@ -226,7 +240,7 @@ namespace Pelrevan.Tests
                 Ui.Get<Button>(applet, "buttonSendX").PerformClick();
                 Assert.Contains("X<<1TP0", response.Text);
                 command.Text = "1VE";
-                Ui.Call(applet, "tabControl_KeyPress", command, new KeyPressEventArgs('\r'));
+                Ui.Call(command, "OnKeyPress", new KeyPressEventArgs('\r'));
                 Assert.Contains("X<<1VE CONEX-CC 2.0.1", response.Text);
                 Assert.Equal(new[] { "X:1TP?", "X:1VE" }, history.Items.Cast<string>());
                 history.SelectedIndex = 0;

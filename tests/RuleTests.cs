@@ -15,6 +15,7 @@ namespace Pelrevan.Tests
         [InlineData("R_CONFIG", "1PW1", "Initialize", false, "Configuration")]
         [InlineData("R_READY", "1OR", "Disable", true, "Ready")]
         [InlineData("R_DISABLE", "1OR;1MM0", "Enable", true, "Disable")]
+        [InlineData("R_DISABLE_T", "1OR;1TK1;1MM0;1MM1;1MM0", "Enable", true, "Disable")]
         [InlineData("R_MOVING", "1OR;1PA12", "Stop Motion", true, "Moving")]
         [InlineData("R_TRACK", "1OR;1TK1", "Stop Motion", true, "Moving")]
         public void EachControllerStateSetsTheMainTabButtonAndLamp(string key, string commands, string caption, bool enabled, string state)

@@ -455,6 +455,36 @@ namespace CONEXCC.StandAlone.Properties
             get { return ResourceManager.GetString("Title", resourceCulture); }
         }
 
+        /// <summary>Tracking of {0} off</summary>
+        public static string Tracking_Axis_Off
+        {
+            get { return ResourceManager.GetString("Tracking_Axis_Off", resourceCulture); }
+        }
+
+        /// <summary>Tracking of {0} on</summary>
+        public static string Tracking_Axis_On
+        {
+            get { return ResourceManager.GetString("Tracking_Axis_On", resourceCulture); }
+        }
+
+        /// <summary>Tracking sensibility {0}</summary>
+        public static string Tracking_Sensibility
+        {
+            get { return ResourceManager.GetString("Tracking_Sensibility", resourceCulture); }
+        }
+
+        /// <summary>Tracking started</summary>
+        public static string Tracking_Started
+        {
+            get { return ResourceManager.GetString("Tracking_Started", resourceCulture); }
+        }
+
+        /// <summary>Tracking stopped</summary>
+        public static string Tracking_Stopped
+        {
+            get { return ResourceManager.GetString("Tracking_Stopped", resourceCulture); }
+        }
+
         /// <summary>VA</summary>
         public static string VA
         {

@@ -1,7 +1,9 @@
 using System;
 using System.Drawing;
 using System.Globalization;
+using System.Linq;
 using System.Windows.Forms;
+using CONEXCC.StandAlone.Properties;
 using Pelrevan.CONEXCC.AppletFormHandler;
 using Pelrevan.CONEXCC.AppletFormInterface;
 
@@ -28,12 +30,16 @@ namespace Pelrevan.CONEXCC.AppletToolBox
         private bool m_tracking;
         private Point m_origin;
         private VoidHandler m_memorizeCurrentPosition;
+        private readonly Timer m_clickTimer = new Timer();
+        private MouseEventArgs m_pendingClick;
 
         public TrackingControl()
         {
             SetStyle(ControlStyles.OptimizedDoubleBuffer | ControlStyles.AllPaintingInWmPaint | ControlStyles.UserPaint | ControlStyles.ResizeRedraw, true);
             BackColor = SystemColors.Window;
             BorderStyle = BorderStyle.FixedSingle;
+            m_clickTimer.Interval = SystemInformation.DoubleClickTime;
+            m_clickTimer.Tick += (sender, e) => RunPendingClick();
         }
 
         public IAppletBaseForm FormInterface { get; set; }
@@ -71,16 +77,44 @@ namespace Pelrevan.CONEXCC.AppletToolBox
             Invalidate();
         }
 
+        /// <summary>
+        /// Windows Forms raises MouseClick for the first click of a double-click too, so the click
+        /// of a button that also has a DoubleClick action waits for the double-click time and is
+        /// dropped when the double-click comes.
+        /// </summary>
         protected override void OnMouseClick(MouseEventArgs e)
         {
             base.OnMouseClick(e);
-            OnMouseAction(e, MouseParametersMouseEvent.Click);
+            RunPendingClick();
+            m_pendingClick = e;
+            if (HasDoubleClickAction(e.Button))
+                m_clickTimer.Start();
+            else
+                RunPendingClick();
         }
 
         protected override void OnMouseDoubleClick(MouseEventArgs e)
         {
             base.OnMouseDoubleClick(e);
+            m_clickTimer.Stop();
+            m_pendingClick = null;
             OnMouseAction(e, MouseParametersMouseEvent.DoubleClick);
+        }
+
+        private void RunPendingClick()
+        {
+            m_clickTimer.Stop();
+            MouseEventArgs click = m_pendingClick;
+            m_pendingClick = null;
+            if (click != null)
+                OnMouseAction(click, MouseParametersMouseEvent.Click);
+        }
+
+        private bool HasDoubleClickAction(MouseButtons button)
+        {
+            MouseConfiguration c = m_mouseConfiguration;
+            return c != null && new[] { c.DecreaseSensibility, c.EnterPositionTracking, c.ExitPositionTracking, c.IncreaseSensibility,
+                c.MemorizeCurrentPosition, c.SelectXaxis, c.SelectYaxis }.Any(p => Matches(p, button, MouseParametersMouseEvent.DoubleClick));
         }
 
         private void OnMouseAction(MouseEventArgs e, MouseParametersMouseEvent mouseEvent)
@@ -128,7 +162,7 @@ namespace Pelrevan.CONEXCC.AppletToolBox
                     m_devices[axis].ActivateTrackingMode();
                 }
             }
-            Report("Tracking started");
+            Report(Resources.Tracking_Started);
         }
 
         private void StopTracking()
@@ -139,13 +173,13 @@ namespace Pelrevan.CONEXCC.AppletToolBox
                 if (m_devices[axis] != null && m_selected[axis])
                     m_devices[axis].DesactivateTrackingMode();
             }
-            Report("Tracking stopped");
+            Report(Resources.Tracking_Stopped);
         }
 
         private void ChangeSensibility(double step)
         {
             m_sensibility += step;
-            Report("Tracking sensibility " + m_sensibility.ToString(CultureInfo.CurrentCulture));
+            Report(string.Format(Resources.Tracking_Sensibility, m_sensibility.ToString(CultureInfo.CurrentCulture)));
         }
 
         /// <summary>
@@ -156,7 +190,7 @@ namespace Pelrevan.CONEXCC.AppletToolBox
             if (m_tracking)
                 return;
             m_selected[axis] = !m_selected[axis];
-            Report(string.Format("Tracking of {0} {1}", axis == 0 ? "X" : "Y", m_selected[axis] ? "on" : "off"));
+            Report(string.Format(m_selected[axis] ? Resources.Tracking_Axis_On : Resources.Tracking_Axis_Off, axis == 0 ? "X" : "Y"));
         }
 
         /// <summary>
@@ -190,6 +224,13 @@ namespace Pelrevan.CONEXCC.AppletToolBox
             const int WM_CONTEXTMENU = 0x007B;
             if (m.Msg != WM_CONTEXTMENU)
                 base.WndProc(ref m);
+        }
+
+        protected override void Dispose(bool disposing)
+        {
+            if (disposing)
+                m_clickTimer.Dispose();
+            base.Dispose(disposing);
         }
 
         private void Report(string message)
