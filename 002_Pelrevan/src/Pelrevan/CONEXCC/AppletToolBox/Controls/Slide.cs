@@ -26,8 +26,6 @@ namespace Pelrevan.CONEXCC.AppletToolBox
         public static Range Parse(string text)
         {
             string[] parts = text.Split(';');
-            if (parts.Length != 2)
-                throw new FormatException("A range is written \"min; max\": " + text);
             return new Range(double.Parse(parts[0].Trim(), CultureInfo.CurrentCulture), double.Parse(parts[1].Trim(), CultureInfo.CurrentCulture));
         }
 
@@ -88,7 +86,7 @@ namespace Pelrevan.CONEXCC.AppletToolBox
         public Range Range
         {
             get { return m_range; }
-            set { m_range = value ?? new Range(0, 0); Redraw(); }
+            set { m_range = value; Redraw(); }
         }
 
         public Color CaptionBackColor
