@@ -21,6 +21,7 @@ namespace Pelrevan.Tests
                 Assert.Equal("A_OPEN CONEX-CC 2.0.1", applet.Text);
                 TabControl tabs = Ui.Get<TabControl>(applet, "tabControl");
                 Assert.Equal("tabPageMainX", tabs.SelectedTab.Name);
+                Assert.Equal("Main X", applet.AppletActiveTab());
                 Assert.Equal("Not referenced", Ui.Get<Label>(applet, "labelStatusBar").Text);
                 string[] about = Ui.Get<ListView>(applet, "listViewAbout").Items.Cast<ListViewItem>().Select(i => i.Text + "=" + i.SubItems[1].Text).ToArray();
                 Assert.Contains("Controller version X=CONEX-CC 2.0.1", about);
@@ -55,6 +56,11 @@ namespace Pelrevan.Tests
                 MainControl main = Ui.Main(applet, 0);
                 Ui.Home(applet, 0);
                 Control step = Ui.Find<Control>(main, "incrementalMotionControl1");
+                // A step that does not parse moves nothing.
+                Ui.Find<TextBox>(step, "textBoxIMotion1").Text = "-";
+                Ui.Find<Button>(step, "buttonIncrement1").PerformClick();
+                Ui.Find<Button>(step, "buttonDecrement1").PerformClick();
+                Assert.Equal(0, Ui.Device(applet, 0).GetCurrentPosition());
                 Ui.Find<TextBox>(step, "textBoxIMotion1").Text = "2";
                 Ui.Find<Button>(step, "buttonIncrement1").PerformClick();
                 Ui.WaitForPosition(applet, 0, 2);
@@ -114,6 +120,12 @@ namespace Pelrevan.Tests
                 Ui.Find<Button>(main, "buttonSetValues").PerformClick();
                 Assert.Equal("7", Ui.Find<TextBox>(main, "textBoxMinRun").Text);
                 Assert.Equal((-5.0).ToString("F4"), Ui.Find<TextBox>(main, "textBoxCurrMinLimit").Text);
+
+                // A limit that does not parse is not sent, and polling goes on.
+                Ui.Find<TextBox>(main, "textBoxMinRun").Text = "-";
+                Ui.Find<Button>(main, "buttonSetValues").PerformClick();
+                Assert.Equal("-", Ui.Find<TextBox>(main, "textBoxMinRun").Text);
+                Ui.WaitUntil(() => Ui.Get<bool>(Ui.Device(applet, 0), "m_pollingFlag"));
                 Ui.Shut(applet);
             });
         }
@@ -126,14 +138,20 @@ namespace Pelrevan.Tests
                 CONEXCCApplet applet = Ui.Open("A_CYCLE");
                 MainControl main = Ui.Main(applet, 0);
                 Ui.Home(applet, 0);
-                Ui.Find<TextBox>(main, "textBoxLoop").Text = "2";
+                Control cyclic = Ui.Get<Control>(main, "groupBoxCMotion");
                 Ui.Find<TextBox>(Ui.Find<Control>(main, "targetMotionControl1"), "textBoxTMotion1").Text = "1";
                 Ui.Find<TextBox>(Ui.Find<Control>(main, "targetMotionControl2"), "textBoxTMotion1").Text = "2";
+                // A cycle count that does not parse starts no run.
+                Ui.Find<TextBox>(main, "textBoxLoop").Text = "-";
+                Ui.Find<Button>(main, "buttonCyclic").PerformClick();
+                Ui.WaitUntil(() => !Ui.Get<bool>(cyclic, "m_startCycle"));
+                Ui.Find<TextBox>(main, "textBoxLoop").Text = "2";
                 Ui.Find<Button>(main, "buttonCyclic").PerformClick();
                 ListBox status = Ui.Get<ListBox>(applet, "listBoxStatus");
                 Ui.WaitUntil(() => status.Items.Cast<string>().Any(s => s.EndsWith("2 cycle(s) complete")), 30000);
                 Assert.Equal("2/2", Ui.Find<TextBox>(main, "textBoxCurrentLoop").Text);
                 Ui.WaitForPosition(applet, 0, 1);
+                Ui.WaitUntil(() => !Ui.Get<bool>(cyclic, "m_startCycle"));
                 Ui.Shut(applet);
             });
         }

@@ -14,11 +14,15 @@ namespace Pelrevan.Tests
 <xs:schema xmlns:xs='http://www.w3.org/2001/XMLSchema'>
   <xs:element name='Settings' type='SettingsType' />
   <xs:complexType name='SettingsType'><xs:sequence>
-    <xs:element name='Motion' type='MotionType' />
+    <xs:element name='Motion' type='MotionType'>
+      <xs:annotation><xs:documentation><b>Axis</b> motion</xs:documentation></xs:annotation>
+    </xs:element>
     <xs:element name='Enabled' type='xs:boolean' />
     <xs:element name='Model' type='xs:string' fixed='M1' />
   </xs:sequence></xs:complexType>
-  <xs:complexType name='MotionType'><xs:sequence>
+  <xs:complexType name='MotionType'>
+    <xs:annotation><xs:appinfo><name>id</name></xs:appinfo></xs:annotation>
+    <xs:sequence>
     <xs:element name='Speed'>
       <xs:annotation><xs:documentation>Speed in mm/s.</xs:documentation></xs:annotation>
       <xs:simpleType><xs:restriction base='xs:int'><xs:maxInclusive value='10' /></xs:restriction></xs:simpleType>
@@ -110,8 +114,36 @@ namespace Pelrevan.Tests
                 string speed = Property(root, "Motion/Speed").Description;
                 Assert.StartsWith("Speed", speed);
                 Assert.Contains("Speed in mm/s.", speed);
-                Assert.Contains("(MotionType)", TypeDescriptor.GetProperties(root)["Motion"].Description);
+                string motion = TypeDescriptor.GetProperties(root)["Motion"].Description;
+                Assert.Contains("(MotionType)", motion);
+                Assert.Contains("Axis", motion);
             });
+        }
+
+        [Fact]
+        public void ANodeIsBuiltFromItsSchemaWithOneChoiceAndNoNestedGroups()
+        {
+            const string schema = @"<xs:schema xmlns:xs='http://www.w3.org/2001/XMLSchema'>
+  <xs:element name='Root'><xs:complexType>
+    <xs:sequence>
+      <xs:element name='Name' type='xs:string' />
+      <xs:element name='Pick'><xs:complexType><xs:choice>
+        <xs:element name='A' type='xs:string' /><xs:element name='B' type='xs:string' />
+      </xs:choice></xs:complexType></xs:element>
+      <xs:sequence minOccurs='0'><xs:element name='Extra' type='xs:string' /></xs:sequence>
+      <xs:any namespace='##other' minOccurs='0' processContents='skip' />
+    </xs:sequence>
+    <xs:attribute name='Since' use='required'><xs:simpleType><xs:restriction base='xs:date'>
+      <xs:minExclusive value='2000-01-01' /></xs:restriction></xs:simpleType></xs:attribute>
+  </xs:complexType></xs:element>
+</xs:schema>";
+            System.Xml.Schema.XmlSchemaSet set = new System.Xml.Schema.XmlSchemaSet();
+            set.Add(null, XmlReader.Create(new StringReader(schema)));
+            set.Compile();
+            XmlDocument doc = new XmlDocument();
+            object[] args = { doc, doc, set.GlobalElements.Values.Cast<System.Xml.Schema.XmlSchemaElement>().Single() };
+            XmlNode node = (XmlNode)typeof(XmlGrid).Assembly.GetType("XmlViewer.XmlFromXsdBuilder").GetMethod("BuildNode").Invoke(null, args);
+            Assert.Equal("<Root Since=\"\"><Name /><Pick><A /></Pick></Root>", node.OuterXml);
         }
 
         [Fact]

@@ -1,4 +1,5 @@
 using System;
+using System.Globalization;
 using System.Xml;
 using System.Xml.Schema;
 
@@ -46,16 +47,21 @@ namespace XmlViewer
                 {
                     foreach (XmlSchemaObject item in particle.Items)
                     {
-                        // Every group item must be an element; a nested group or wildcard fails
-                        // this cast. Each element is built minOccurs times in schema order. For
-                        // example, minOccurs=2 gives two children, and minOccurs=0 gives none.
-                        XmlSchemaElement elPrototype = (XmlSchemaElement)item;
+                        // A nested group or wildcard is not an element and builds nothing. Each
+                        // element is built minOccurs times in schema order. For example,
+                        // minOccurs=2 gives two children, and minOccurs=0 gives none.
+                        XmlSchemaElement elPrototype = item as XmlSchemaElement;
+                        if (elPrototype == null)
+                            continue;
                         /*Loop construct ensures correct amounts of each element when MinOccurs>1*/
                         for (int n = 0; n < elPrototype.MinOccurs; n++)
                         {
                             XmlNode newNode = BuildNode(ownerDoc, node, elPrototype);
                             node.AppendChild(newNode);
                         }
+                        // A choice takes its first alternative only.
+                        if (particle is XmlSchemaChoice)
+                            break;
                     }
                 }
             }
@@ -131,7 +137,7 @@ namespace XmlViewer
                             // Exclusive bounds step one unit inside the range. For example,
                             // minExclusive 5 gives "6", 0.5 gives "1.5", and maxExclusive 10 gives
                             // "9".
-                            attribute.Value = Convert.ToString(Convert.ToDecimal(facet.Value) + 1);
+                            attribute.Value = Convert.ToString(Convert.ToDecimal(facet.Value, CultureInfo.InvariantCulture) + 1, CultureInfo.InvariantCulture);
                             break;
                         }
                         else if (facet is XmlSchemaMaxInclusiveFacet)
@@ -141,7 +147,7 @@ namespace XmlViewer
                         }
                         else if (facet is XmlSchemaMaxExclusiveFacet)
                         {
-                            attribute.Value = Convert.ToString(Convert.ToDecimal(facet.Value) - 1);
+                            attribute.Value = Convert.ToString(Convert.ToDecimal(facet.Value, CultureInfo.InvariantCulture) - 1, CultureInfo.InvariantCulture);
                             break;
                         }
                     }
@@ -149,6 +155,10 @@ namespace XmlViewer
                 catch (NullReferenceException)
                 {
                     //do nothing, its ok ;)
+                }
+                catch (FormatException)
+                {
+                    // An exclusive bound that is not a number, such as a date, keeps the default.
                 }
 
                 // When the value is still empty, bool gets "false" and other primitive types get

@@ -45,7 +45,7 @@ namespace XmlViewer
                                         {
                                             foreach (System.Xml.XmlNode xn in info.Markup)
                                             {
-                                                string nodeName = xn.Value.Trim();
+                                                string nodeName = xn.InnerText.Trim();
                                                 if (nodeName.Length != 0)
                                                 {
                                                     // Each markup text names a candidate attribute, and

@@ -85,7 +85,7 @@ namespace XmlViewer
                                     // info2 starts as null and string concatenation treats null as
                                     // empty, so every line, the first included, is preceded by
                                     // "\n". With no documentation items, Documentation stays null.
-                                    info2 += "\n" + n.Value.Trim();
+                                    info2 += "\n" + n.InnerText.Trim();
                                 }
                             }
                             desc.Documentation = info2;

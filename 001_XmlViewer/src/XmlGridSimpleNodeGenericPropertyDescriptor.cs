@@ -75,7 +75,7 @@ namespace XmlViewer
                         {
                             foreach (XmlNode n in doc.Markup)
                             {
-                                desc.Documentation += "\n" + n.Value.Trim();
+                                desc.Documentation += "\n" + n.InnerText.Trim();
                             }
                         }
                     }

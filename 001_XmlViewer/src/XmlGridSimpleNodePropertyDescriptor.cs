@@ -134,11 +134,11 @@ namespace XmlViewer
                 MessageBox.Show(schemaValidationException.Message, "Value not validated!",
                                             MessageBoxButtons.OK, MessageBoxIcon.Hand);
                 this.XmlNode.InnerText = oldValue;
+                restoreOldValue = false;
             }
 
-            // restoreOldValue is never set to false, so the event follows every edit that passed
-            // the restricted check, including rolled-back ones. A handler must be subscribed
-            // before any edit.
+            // The event follows every edit that passed the restricted check and was not rolled
+            // back. A handler must be subscribed before any edit.
             if (restoreOldValue)
 	        {
                 ModiffiedEvent ev = new ModiffiedEvent();

@@ -21,7 +21,8 @@ namespace LaunchAppletEXE
         string[] m_paramName;
         string[] m_paramValue;
 
-        string[] m_selectedDevices;
+        // Set here too, so that a missing ini file leaves two empty keys rather than no selection.
+        string[] m_selectedDevices = { string.Empty, string.Empty };
         int m_selectedDevicesCounter;
 
         // Configuration file configuration
@@ -371,8 +372,9 @@ namespace LaunchAppletEXE
 
                 UpdateSwitchKeyGroup();
             }
-            catch (Exception)
+            catch (Exception ex)
             {
+                MessageBox.Show(ex.Message);
             }
         }
 

@@ -786,7 +786,7 @@ namespace Pelrevan.CONEXCC
             {
                 if(m_ConexDeviceX != null)
                     Send(m_ConexDeviceX);
-                else if(m_ConexDeviceX != null)
+                else if(m_ConexDeviceY != null)
                     Send(m_ConexDeviceY);
             }
         }

@@ -61,11 +61,18 @@ namespace Pelrevan.CONEXCC
         public void loadConfiguration(string fileName)
         {
             // The file must match the PelrevanCONEXCCConfiguration schema. Deserialize throws on
-            // malformed or mismatched XML, and m_config then keeps its previous value.
+            // malformed or mismatched XML, and m_config then keeps its previous value. The file
+            // is closed either way.
             m_configSerializer = new XmlSerializer(typeof(PelrevanCONEXCCConfiguration));
             TextReader reader = new StreamReader(fileName);
-            m_config = (PelrevanCONEXCCConfiguration)m_configSerializer.Deserialize(reader);
-            reader.Close();
+            try
+            {
+                m_config = (PelrevanCONEXCCConfiguration)m_configSerializer.Deserialize(reader);
+            }
+            finally
+            {
+                reader.Close();
+            }
         }
 
         /// <summary>

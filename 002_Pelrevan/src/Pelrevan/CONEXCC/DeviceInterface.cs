@@ -422,11 +422,9 @@ namespace Pelrevan.CONEXCC
                 if (m_threadPolling != null)
                 {
                     m_threadPolling.Abort();
-                    // Waits until the aborted thread has left the Running state before marking it
-                    // idle. A thread that is sleeping is already in WaitSleepJoin, so this loop
-                    // does not wait for it.
-                    while (m_threadPolling.ThreadState == ThreadState.Running)
-                        Thread.Sleep(50);
+                    // Waits until the aborted thread has ended before marking it idle, so that
+                    // its last clearing of m_pollingFlag cannot stop a thread started after this.
+                    m_threadPolling.Join();
                     m_pollingThreadBusy = false;
                 }
             }
@@ -1128,11 +1126,11 @@ namespace Pelrevan.CONEXCC
         /// <summary>
         /// Check State of the Smc answered.
         /// </summary>
-        /// <returns>0 if NOT REF or error are noted, 1 if READY from MOVING and 2 for the other states of the Smc</returns>
+        /// <returns>0 if NOT REF, DISABLE or error are noted, 1 if READY from MOVING and 2 for the other states of the Smc</returns>
         public int checkState()
         {
-            // Any controller error wins over the state code. 0 means stopped or faulted, 1 means a
-            // move has just completed, and 2 means anything else.
+            // Any controller error wins over the state code. 0 means not referenced, disabled or
+            // faulted, 1 means a move has just completed, and 2 means anything else.
             if (m_currentControllerError != string.Empty)
             {
                 return 0;
@@ -1141,7 +1139,7 @@ namespace Pelrevan.CONEXCC
             {
                 return 1;
             }
-            else if (m_controllerState == ControllerState3C || m_controllerState == ControllerState3D || m_controllerState == ControllerState0F)  //DISABLE
+            else if (IsNotReferenced() || IsDisabled() || IsDisabledT())  //NOT REF or DISABLE
             {
                 return 0;
             }
@@ -1398,6 +1396,8 @@ namespace Pelrevan.CONEXCC
                     if (string.IsNullOrEmpty(deviceVersion))
                     {
                         m_formInterface.InsertTextInStatusListBox(string.Format(@"({0}: {1}) {2}", ShortName, InstrumentKey, global::CONEXCC.StandAlone.Properties.Resources.Communication_Initialization_Fail));
+                        // Disconnect skips the close while m_NoCommunication is still true.
+                        m_ConexInterface.CloseInstrument();
                         Disconnect();
                     }
                     else

@@ -633,13 +633,12 @@ namespace Pelrevan.CONEXCC
         /// </summary>
         private void SetValues()
         {
-            string strMaxRun = String.Empty;
-
-            // Set limit values
-            if ((textBoxMinRun.Text.Trim() != String.Empty) && (textBoxMinRun.Text.Trim() != textBoxCurrMinLimit.Text.Trim()))
+            // Set limit values. A text that does not parse, such as "-" alone, is not sent and
+            // stays in its box.
+            double dblMinRunLimit;
+            if ((textBoxMinRun.Text.Trim() != String.Empty) && (textBoxMinRun.Text.Trim() != textBoxCurrMinLimit.Text.Trim())
+                && double.TryParse(textBoxMinRun.Text.Trim(), NumberStyles.Float | NumberStyles.AllowThousands, CultureInfo.CurrentCulture, out dblMinRunLimit))
             {
-                string strMinRun = textBoxMinRun.Text.Trim();
-                double dblMinRunLimit = Convert.ToDouble(strMinRun, CultureInfo.CurrentCulture.NumberFormat);
                 m_Device.SetLeftEndOfRun(dblMinRunLimit);
                 if (m_Device.CheckErrorInCommand(Resources.Error_MinRunLimit_Set, Resources.MinRunLimit_Set_Success, Resources.SetValues, Resources.SL))
                 {
@@ -647,10 +646,10 @@ namespace Pelrevan.CONEXCC
                 }
             }
 
-            if ((textBoxMaxRun.Text.Trim() != String.Empty) && (textBoxMaxRun.Text.Trim() != textBoxCurrMaxLimit.Text.Trim()))
+            double dblMaxRunLimit;
+            if ((textBoxMaxRun.Text.Trim() != String.Empty) && (textBoxMaxRun.Text.Trim() != textBoxCurrMaxLimit.Text.Trim())
+                && double.TryParse(textBoxMaxRun.Text.Trim(), NumberStyles.Float | NumberStyles.AllowThousands, CultureInfo.CurrentCulture, out dblMaxRunLimit))
             {
-                strMaxRun = textBoxMaxRun.Text.Trim();
-                double dblMaxRunLimit = Convert.ToDouble(strMaxRun, CultureInfo.CurrentCulture.NumberFormat);
                 m_Device.SetRightEndOfRun(dblMaxRunLimit);
                 if (m_Device.CheckErrorInCommand(Resources.Error_MaxRunLimit_Set, Resources.MaxRunLimit_Set_Success, Resources.SetValues, Resources.SR))
                 {
@@ -659,10 +658,11 @@ namespace Pelrevan.CONEXCC
             }
 
             // Set velocity
-            if ((textBoxVelocity.Text.Trim() != String.Empty) && (textBoxVelocity.Text.Trim() != textBoxCurrVelocity.Text.Trim()))
+            double dblVelocity;
+            if ((textBoxVelocity.Text.Trim() != String.Empty) && (textBoxVelocity.Text.Trim() != textBoxCurrVelocity.Text.Trim())
+                && double.TryParse(textBoxVelocity.Text.Trim(), NumberStyles.Float | NumberStyles.AllowThousands, CultureInfo.CurrentCulture, out dblVelocity))
             {
-                string strValue = textBoxVelocity.Text.Trim();
-                m_Device.SetVelocity(Convert.ToDouble(strValue));
+                m_Device.SetVelocity(dblVelocity);
                 if (m_Device.CheckErrorInCommand(Resources.Error_MaxRunLimit_Set, Resources.Velocity_Set_Success, Resources.SetValues, Resources.VA))
                 {
                     textBoxVelocity.Text = String.Empty;

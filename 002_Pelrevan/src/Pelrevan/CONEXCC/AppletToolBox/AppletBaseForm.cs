@@ -530,9 +530,8 @@ namespace Pelrevan.CONEXCC.AppletToolBox
         /// <returns></returns>
         public string AppletActiveTab()
         {
-            // This returns TabPage.ToString(), which puts a type prefix before the tab text
-            // instead of returning the text alone. It throws if no tab is selected.
-            return tabControl.SelectedTab.ToString();
+            // The text of the selected tab. It throws if no tab is selected.
+            return tabControl.SelectedTab.Text;
         }
 
         /// <summary>

@@ -101,23 +101,25 @@ namespace Pelrevan.CONEXCC.AppletToolBox.Controls
 
 		private void buttonIncrement1_Click(object sender, System.EventArgs e)
 		{
-			// With no device set, the click does nothing.
-			if (Device != null)
+			// With no device set, or a step that does not parse (such as "-" alone), the click does
+			// nothing. The step is parsed with the current culture, matching the separator the key
+			// filter allows.
+			double step;
+			if (Device != null && double.TryParse(this.textBoxIMotion1.Text, NumberStyles.Float | NumberStyles.AllowThousands, CultureInfo.CurrentCulture, out step))
 			{
-				// The step is parsed with the current culture, matching the separator the key
-				// filter allows.
-				Device.MoveRelative(Convert.ToDouble(this.textBoxIMotion1.Text, CultureInfo.CurrentCulture.NumberFormat));
+				Device.MoveRelative(step);
 			}
 		}
 
 		private void buttonDecrement1_Click(object sender, System.EventArgs e)
 		{
-			// The decrement sends the negated step, so "0.5" moves by -0.5.
-			double increment = Convert.ToDouble(this.textBoxIMotion1.Text, CultureInfo.CurrentCulture.NumberFormat) * -1;
+			// The decrement sends the negated step, so "0.5" moves by -0.5. A step that does not
+			// parse sends nothing.
+			double increment;
 
-			if (Device != null)
+			if (Device != null && double.TryParse(this.textBoxIMotion1.Text, NumberStyles.Float | NumberStyles.AllowThousands, CultureInfo.CurrentCulture, out increment))
 			{
-				Device.MoveRelative(increment);
+				Device.MoveRelative(increment * -1);
 			}
 		}
 

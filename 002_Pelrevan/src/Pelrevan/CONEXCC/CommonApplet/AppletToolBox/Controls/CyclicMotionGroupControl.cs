@@ -121,7 +121,8 @@ namespace Pelrevan.CONEXCC.CommonApplet.AppletToolBox.Controls
 
 		/// <summary>
 		/// Sends an absolute move and blocks the calling thread until the device reports it has
-		/// stopped. It returns only after IsMoving gives false, and the result is always true.
+		/// stopped. It returns true after IsMoving gives false, and false at once for a target
+		/// that does not parse, such as "-" alone.
 		/// </summary>
 		private bool cyclicCommand(string targetPosition)
 		{
@@ -134,7 +135,10 @@ namespace Pelrevan.CONEXCC.CommonApplet.AppletToolBox.Controls
 			if (waitingInterval > 1000)
 				waitingInterval = 1000;
 
-			Device.MoveAbsolute(Convert.ToDouble(targetPosition, CultureInfo.CurrentCulture.NumberFormat));                       
+			double target;
+			if (!double.TryParse(targetPosition, NumberStyles.Float | NumberStyles.AllowThousands, CultureInfo.CurrentCulture, out target))
+				return false;
+			Device.MoveAbsolute(target);
 
 			while (isMoving)
 			{
@@ -157,26 +161,31 @@ namespace Pelrevan.CONEXCC.CommonApplet.AppletToolBox.Controls
 		/// </summary>
 		private void StartCycle(object targetMotion)
 		{
-			m_startCycle = true;
-
 			bool retVal = true;	
 			// A count of zero or less skips the loop, so only the first move to target 1 takes
-			// place.
-			int numOfLoop = Convert.ToInt32(this.textBoxLoop.Text.Trim(), CultureInfo.CurrentCulture.NumberFormat);
+			// place. A count or dwell that does not parse, such as "-" alone, starts no run.
+			int numOfLoop;
+			int typedDwell;
+			if (!int.TryParse(this.textBoxLoop.Text.Trim(), NumberStyles.Integer, CultureInfo.CurrentCulture, out numOfLoop)
+				|| !int.TryParse(this.textBoxTempoTime.Text, NumberStyles.Integer, CultureInfo.CurrentCulture, out typedDwell))
+			{
+				m_startCycle = false;
+				return;
+			}
 			int dwellWaitingTime = 0;
 
 	        // The dwell is never shorter than the polling interval. With 100 ms polling, a typed 0
 	        // gives 100 ms and a typed 500 gives 500 ms.
 	        dwellWaitingTime = Device.PollingInterval;
-			if (dwellWaitingTime < Convert.ToInt32(this.textBoxTempoTime.Text, CultureInfo.CurrentCulture.NumberFormat))
-				dwellWaitingTime = Convert.ToInt32(this.textBoxTempoTime.Text, CultureInfo.CurrentCulture.NumberFormat);
+			if (dwellWaitingTime < typedDwell)
+				dwellWaitingTime = typedDwell;
 
 			UpdateCurrentLoopTextbox(string.Empty);
 
 			// Polling stays stopped for the whole run and is restarted after the loop. During the
 			// run, cyclicCommand does its own state queries.
 			Device.StopPolling();
-			this.buttonCyclic.Image = Resources.CycleStop;
+			this.buttonCyclic.BeginInvoke(new MethodInvoker(delegate { this.buttonCyclic.Image = Resources.CycleStop; }));
 
 			Device.ExecuteGetErrorCommand(); 
 
@@ -226,7 +235,7 @@ namespace Pelrevan.CONEXCC.CommonApplet.AppletToolBox.Controls
 
 			// Clearing the flag here makes the button start a new run on its next click.
 			m_startCycle = false;
-			this.buttonCyclic.Image = Resources.Cycle;
+			this.buttonCyclic.BeginInvoke(new MethodInvoker(delegate { this.buttonCyclic.Image = Resources.Cycle; }));
 
 			Device.StartPolling();
 		}
@@ -252,7 +261,12 @@ namespace Pelrevan.CONEXCC.CommonApplet.AppletToolBox.Controls
 		private void buttonCyclic_Click(object sender, System.EventArgs e)
 		{
 			if(!m_startCycle)
+			{
+				// Set before the worker starts, so that a second click stops this run instead of
+				// starting another.
+				m_startCycle = true;
 				StartThread(((string)this.targetMotionControl1.Target).Trim());
+			}
 			else
 				StopCycle();
 		}
