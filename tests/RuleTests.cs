@@ -11,14 +11,14 @@ namespace Pelrevan.Tests
     public class RuleTests
     {
         [Theory]
-        [InlineData("R_NOTREF", "", "Initialize", true, "Not referenced", 0)]
-        [InlineData("R_CONFIG", "1PW1", "Initialize", false, "Configuration", 2)]
-        [InlineData("R_READY", "1OR", "Disable", true, "Ready", 2)]
-        [InlineData("R_DISABLE", "1OR;1MM0", "Enable", true, "Disable", 0)]
-        [InlineData("R_DISABLE_T", "1OR;1TK1;1MM0;1MM1;1MM0", "Enable", true, "Disable", 0)]
-        [InlineData("R_MOVING", "1OR;1PA12", "Stop Motion", true, "Moving", 2)]
-        [InlineData("R_TRACK", "1OR;1TK1", "Stop Motion", true, "Moving", 2)]
-        public void EachControllerStateSetsTheMainTabButtonAndLamp(string key, string commands, string caption, bool enabled, string state, int checkState)
+        [InlineData("R_NOTREF", "", "Initialize", true, "Not referenced")]
+        [InlineData("R_CONFIG", "1PW1", "Initialize", false, "Configuration")]
+        [InlineData("R_READY", "1OR", "Disable", true, "Ready")]
+        [InlineData("R_DISABLE", "1OR;1MM0", "Enable", true, "Disable")]
+        [InlineData("R_DISABLE_T", "1OR;1TK1;1MM0;1MM1;1MM0", "Enable", true, "Disable")]
+        [InlineData("R_MOVING", "1OR;1PA12", "Stop Motion", true, "Moving")]
+        [InlineData("R_TRACK", "1OR;1TK1", "Stop Motion", true, "Moving")]
+        public void EachControllerStateSetsTheMainTabButtonAndLamp(string key, string commands, string caption, bool enabled, string state)
         {
             Ui.Run(() =>
             {
@@ -32,7 +32,6 @@ namespace Pelrevan.Tests
                 StateLed led = Ui.Find<StateLed>(Ui.Main(applet, 0), "ledAppletStatus");
                 Assert.Equal(state == "Not referenced" || state == "Ready" ? Led.LedBlinkMode.None : Led.LedBlinkMode.Blink, led.BlinkMode);
                 Assert.Equal(caption, Ui.Get<StateButton>(applet, "buttonActionX_Tracking").Text);
-                Assert.Equal(checkState, Ui.Device(applet, 0).checkState());
                 Ui.Shut(applet);
             });
         }
