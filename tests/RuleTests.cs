@@ -51,7 +51,7 @@ namespace Pelrevan.Tests
 
                 bool? noCommunication = null;
                 device.ConnectionChanged += stopped => noCommunication = stopped;
-                Ui.StopPolling(device);
+                device.StopPolling();
                 ((CommandInterfaceConexCC.ConexCC)Ui.Get<object>(device, "m_ConexInterface")).CloseInstrument();
                 device.GetCurrentPosition();
                 Assert.True(device.IsCommunicationStopped);

@@ -154,18 +154,6 @@ namespace Pelrevan.Tests
             WaitUntil(() => Device(applet, axis).CurrentPosition == position && !Device(applet, axis).IsMoving());
         }
 
-        /// <summary>
-        /// Stops polling and waits for the polling thread to end: an aborted thread may still run
-        /// a moment, and one that was just started does not count as polling yet.
-        /// </summary>
-        public static void StopPolling(DeviceInterface device)
-        {
-            device.StopPolling();
-            Thread thread = Get<Thread>(device, "m_threadPolling");
-            if (thread != null)
-                thread.Join(5000);
-        }
-
         /// <summary>Stops the devices and disposes the form without closing it: closing would end the process.</summary>
         public static void Shut(Form form)
         {
@@ -174,7 +162,7 @@ namespace Pelrevan.Tests
             {
                 foreach (DeviceInterface device in new[] { Device(applet, 0), Device(applet, 1) })
                 {
-                    StopPolling(device);
+                    device.StopPolling();
                     device.StopApplet();
                 }
             }
